@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HighScore : MonoBehaviour {
+    /// <summary>
+    /// Captured once when the object is created, so later changes to highscore are not shown.
+    /// </summary>
+    private int x = GameOver.highscore;
+    public Text txt;
+
+    private void FixedUpdate() {
+        txt.text = "Score:" + x;
+    }
+}

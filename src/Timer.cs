@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class Timer : MonoBehaviour {
+    private int seconds;
+    public TextMesh txt;
+    public float time;
+
+    private void Start() {
+        InvokeMoveUp();
+    }
+
+    private void FixedUpdate() {
+        // Sleep subtracts deltaTime on each call, so this line drains the timer twice per step.
+        txt.text = Sleep().ToString() == "0" ? "0" : Sleep().ToString();
+        CheckTime();
+    }
+
+    public void CheckTime() {
+        // Seconds stays 0 for a whole second, so these Invokes are queued on many steps.
+        if(seconds == 0) {
+            FindObjectOfType<UpdateField>().InvokeDown();
+            Invoke("UpdateName", 2.0f);
+            Invoke("InvokeMoveUp", 2.0f);
+        }
+
+        // Narrow window just below zero so Add fires about once per round.
+        if(time >= -0.025f && time <= 0f) {
+            FindObjectOfType<Score>().Add();
+        }
+    }
+
+    private void UpdateName() {
+        FindObjectOfType<BoardText>().UpdateName();
+    }
+
+    private void InvokeMoveUp() {
+        time = 4f;
+        FindObjectOfType<UpdateField>().InvokeUp();
+    }
+
+    public int Sleep() {
+        time -= Time.deltaTime;
+        int getSeconds = (int)time;
+        // Truncation toward zero makes values from -0.99 to 0.99 all read 0.
+        seconds = getSeconds % 60;
+        return seconds;
+    }
+}
