@@ -10,8 +10,7 @@ public class Timer : MonoBehaviour {
     }
 
     private void FixedUpdate() {
-        // Sleep subtracts deltaTime on each call, so this line drains the timer twice per step.
-        txt.text = Sleep().ToString() == "0" ? "0" : Sleep().ToString();
+        txt.text = Sleep().ToString();
         CheckTime();
     }
 
