@@ -26,9 +26,10 @@ while (!Engine.quitting) {
             break;
         }
         var p = player.transform.position;
+        var score = FindObjectOfType<Score>();
         var up = Scenes.tiles.Where(t => t.transform.position.y >= 0).Select(t => t.tag);
         Console.WriteLine($"{frame / 50,2}s timer {FindObjectOfType<Timer>().txt.text} | board {FindObjectOfType<BoardText>().txt.text}"
-            + $" | {FindObjectOfType<Score>().score.text} {FindObjectOfType<Score>().round.text} | player ({p.x:0.0}, {p.z:0.0})"
+            + $" | {score.score.text} {score.round.text} | player ({p.x:0.0}, {p.z:0.0})"
             + $" | arm {FindObjectOfType<ArmRotation>().transform.eulerAngles.x % 360:0} | up: {string.Join(" ", up)}");
         var line = Console.ReadLine()?.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; line != null && i < line.Length && i < 3; i++)
@@ -49,11 +50,12 @@ while (!Engine.quitting) {
         Console.WriteLine($"Scene loaded: {Engine.nextScene}");
         Scenes.Load(Engine.nextScene);
         frame = 0;
-        if (FindObjectOfType<Credits>() != null) {
+        var credits = FindObjectOfType<Credits>();
+        if (credits != null) {
             Engine.Step();
             Console.WriteLine(FindObjectOfType<HighScore>().txt.text);
             Console.WriteLine("Quit pressed");
-            FindObjectOfType<Credits>().Quit();
+            credits.Quit();
         }
     }
 }
