@@ -15,15 +15,15 @@ public class Timer : MonoBehaviour {
     }
 
     public void CheckTime() {
-        // Seconds stays 0 for a whole second, so these Invokes are queued on many steps.
-        if(seconds == 0) {
+        // Seconds stays 0 for two seconds, so these Invokes are queued only while none is pending.
+        if(seconds == 0 && !IsInvoking("InvokeMoveUp")) {
             FindObjectOfType<UpdateField>().InvokeDown();
             Invoke("UpdateName", 2.0f);
             Invoke("InvokeMoveUp", 2.0f);
         }
 
-        // Narrow window just below zero so Add fires about once per round.
-        if(time >= -0.025f && time <= 0f) {
+        // Window one step wide just below zero so Add fires once per round.
+        if(time > -Time.deltaTime && time <= 0f) {
             FindObjectOfType<Score>().Add();
         }
     }

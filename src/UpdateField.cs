@@ -45,9 +45,6 @@ public class UpdateField : MonoBehaviour {
 
     public void InvokeUp() {
         foreach(var item in list) {
-            // Refreshes the color each call so InvokeDown keeps the tile chosen before the name
-            // changes.
-            checkColor = FindObjectOfType<BoardText>().GetHex;
             if(checkColor != item.tag) {
                 var pos = item.transform.position;
                 // Lifts dropped tiles back to y = 0; the safe tile was never moved.
@@ -55,5 +52,7 @@ public class UpdateField : MonoBehaviour {
                 item.transform.position = pos;
             }
         }
+        // Refreshes the color after lifting so InvokeDown keeps the tile that the board now names.
+        checkColor = FindObjectOfType<BoardText>().GetHex;
     }
 }

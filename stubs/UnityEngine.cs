@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
     public static class Engine {
         public static readonly List<MonoBehaviour> scene = new List<MonoBehaviour>();
-        static readonly List<(float at, Action run)> pending = new List<(float, Action)>();
+        static readonly List<(float at, Action run, object call)> pending = new List<(float, Action, object)>();
         public static string nextScene;
         public static bool quitting;
 
@@ -34,8 +34,12 @@ namespace UnityEngine {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
         }
 
-        internal static void After(float seconds, Action run) {
-            pending.Add((Time.time + seconds, run));
+        internal static void After(float seconds, Action run, object call = null) {
+            pending.Add((Time.time + seconds, run, call));
+        }
+
+        internal static bool Pending(object call) {
+            return pending.Any(p => Equals(p.call, call));
         }
     }
 
@@ -47,7 +51,11 @@ namespace UnityEngine {
         }
 
         public void Invoke(string method, float time) {
-            Engine.After(time, () => Engine.Call(this, method));
+            Engine.After(time, () => Engine.Call(this, method), (this, method));
+        }
+
+        public bool IsInvoking(string method) {
+            return Engine.Pending((this, method));
         }
 
         public void StartCoroutine(IEnumerator routine) {
@@ -106,7 +114,7 @@ namespace UnityEngine {
     }
 
     public static class Time {
-        public const float deltaTime = 0.02f;
+        public static float deltaTime = 0.02f;
         public static float time;
     }
 

@@ -7,6 +7,10 @@ using static UnityEngine.MonoBehaviour;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class GameTests {
+    public GameTests() {
+        Time.deltaTime = 0.02f;
+    }
+
     static void Run(float seconds) {
         for (int i = 0; i < Math.Round(seconds / Time.deltaTime); i++) Engine.Step();
     }
@@ -64,7 +68,7 @@ public class GameTests {
     public void TimerCountsTheRoundDownOnceASecond() {
         Scenes.Load("Game");
         Run(0.5f);
-        foreach (var shown in new[] { "3", "2", "1", "0" }) {
+        foreach (var shown in new[] { "3", "2", "1", "0", "0", "3", "2" }) {
             Assert.Equal(shown, FindObjectOfType<Timer>().txt.text);
             Run(1);
         }
@@ -79,25 +83,30 @@ public class GameTests {
         Run(5);
         var called = board.GetHex;
         Assert.Equal(board.item[Array.IndexOf(Scenes.colours, called)], board.txt.text);
-        Run(2.1f);
         Assert.Equal(Heights(c => c == called), TileHeights);
     }
 
     [Fact]
     public void DroppedTilesRiseForTheNextRound() {
         Scenes.Load("Game");
-        Run(8);
-        Assert.Equal(Heights(c => true), TileHeights);
+        Run(0.1f);
+        for (int round = 0; round < 3; round++) {
+            Run(5);
+            Assert.Equal(Heights(c => true), TileHeights);
+        }
     }
 
     [Fact]
     public void EachRoundSurvivedScoresOnce() {
-        Scenes.Load("Game");
-        var score = FindObjectOfType<Score>();
-        Run(4.1f);
-        Assert.Equal(("Score: 100", "Round: 1"), (score.score.text, score.round.text));
-        Run(7);
-        Assert.Equal(("Score: 200", "Round: 2"), (score.score.text, score.round.text));
+        foreach (var step in new[] { 0.02f, 0.01f }) {
+            Time.deltaTime = step;
+            Scenes.Load("Game");
+            var score = FindObjectOfType<Score>();
+            Run(4.1f);
+            Assert.Equal(("Score: 100", "Round: 1"), (score.score.text, score.round.text));
+            Run(5);
+            Assert.Equal(("Score: 200", "Round: 2"), (score.score.text, score.round.text));
+        }
     }
 
     [Fact]
