@@ -4,25 +4,25 @@ using UnityEngine.UI;
 public class Score : MonoBehaviour {
     public Text score;
     public Text round;
-    private int x;
-    private int y;
+    private int points;
+    private int rounds;
 
     void Start () {
-        x = 0;
-        y = 0;
+        points = 0;
+        rounds = 0;
     }
 
     public int GetScore {
-        get { return x; }
+        get { return points; }
     }
 
     /// <summary>
     /// Each survived round gives 100 points, so score is always 100 times the round count.
     /// </summary>
     public void Add() {
-        x += 100;
-        y++;
-        score.text = "Score: " + x.ToString();
-        round.text = "Round: " + y.ToString();
+        points += 100;
+        rounds++;
+        score.text = "Score: " + points.ToString();
+        round.text = "Round: " + rounds.ToString();
     }
 }
