@@ -10,7 +10,7 @@ public class Timer : MonoBehaviour {
     }
 
     private void FixedUpdate() {
-        txt.text = Sleep().ToString();
+        txt.text = CountDown().ToString();
         CheckTime();
     }
 
@@ -37,11 +37,10 @@ public class Timer : MonoBehaviour {
         FindObjectOfType<UpdateField>().InvokeUp();
     }
 
-    public int Sleep() {
+    public int CountDown() {
         time -= Time.deltaTime;
-        int getSeconds = (int)time;
         // Truncation toward zero makes values from -0.99 to 0.99 all read 0.
-        seconds = getSeconds % 60;
+        seconds = (int)time % 60;
         return seconds;
     }
 }
