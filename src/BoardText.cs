@@ -4,7 +4,7 @@ using UnityEngine;
 public class BoardText : MonoBehaviour {
     public TextMesh txt;
     public string[] item = new string[7];
-    private string hex;
+    private string color;
     private int rnd;
     /// <summary>
     /// Keys 0 to 6 must match item indices used in Start and the Random.Range bound.
@@ -21,7 +21,7 @@ public class BoardText : MonoBehaviour {
     private IDictionary<string, string> characters = new Dictionary<string, string>() {};
 
     void Start () {
-        hex = "Black";
+        color = "Black";
         // Adding a key twice throws, so Start must run only once per instance.
         characters.Add("Black", item[0]);
         characters.Add("Pink", item[1]);
@@ -37,12 +37,12 @@ public class BoardText : MonoBehaviour {
         rnd = Random.Range(0, 7);
         var randomTextChar = colors[rnd];
         txt.text = characters[randomTextChar];
-        // The shown text comes from item, but GetHex returns the color name used to match tile
+        // The shown text comes from item, but GetColor returns the color name used to match tile
         // tags.
-        hex = colors[rnd];
+        color = colors[rnd];
     }
 
-    public string GetHex {
-        get { return hex; }
+    public string GetColor {
+        get { return color; }
     }
 }

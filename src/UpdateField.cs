@@ -26,7 +26,7 @@ public class UpdateField : MonoBehaviour {
         list.Add(white);
 
         // Takes the initial "Black" set in BoardText.Start, which depends on script start order.
-        checkColor = FindObjectOfType<BoardText>().GetHex;
+        checkColor = FindObjectOfType<BoardText>().GetColor;
     }
 
     public void InvokeDown() {
@@ -53,6 +53,6 @@ public class UpdateField : MonoBehaviour {
             }
         }
         // Refreshes the color after lifting so InvokeDown keeps the tile that the board now names.
-        checkColor = FindObjectOfType<BoardText>().GetHex;
+        checkColor = FindObjectOfType<BoardText>().GetColor;
     }
 }

@@ -81,7 +81,7 @@ public class GameTests {
         Run(3.1f);
         Assert.Equal(Heights(c => c == "Black"), TileHeights);
         Run(5);
-        var called = board.GetHex;
+        var called = board.GetColor;
         Assert.Equal(board.item[Array.IndexOf(Scenes.colours, called)], board.txt.text);
         Assert.Equal(Heights(c => c == called), TileHeights);
     }
