@@ -34,9 +34,8 @@ public class BoardText : MonoBehaviour {
 
     public void UpdateName() {
         // Upper bound is exclusive, giving 0 to 6, one per color.
-        rnd = Random.Range(0, 7);
-        var randomTextChar = colors[rnd];
-        txt.text = characters[randomTextChar];
+        rnd = Random.Range(0, colors.Count);
+        txt.text = characters[colors[rnd]];
         // The shown text comes from item, but GetColor returns the color name used to match tile
         // tags.
         color = colors[rnd];
