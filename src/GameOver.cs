@@ -3,13 +3,13 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public class GameOver : MonoBehaviour {
+    /// <summary>
+    /// Static so the score survives the scene load and HighScore can read it.
+    /// </summary>
     public static int highscore;
     public Animator transition;
     public float transitionTime = 1f;
 
-    /// <summary>
-    /// Static so the score survives the scene load and HighScore can read it.
-    /// </summary>
     private void OnCollisionEnter(Collision collisionData) {
         // Reads the score before loading, since the Score object is destroyed with the scene.
         if(collisionData.collider.tag == "Water") {
